@@ -72,7 +72,7 @@ namespace EvraVo
             this.btCancel.Text = "    Abort";
             this.btCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btCancel.UseVisualStyleBackColor = false;
-            this.btCancel.Click += new System.EventHandler(this.btCancel_Click_1);
+            this.btCancel.Click += new System.EventHandler(this.btCancel_Click);
             // 
             // lbMsg
             // 

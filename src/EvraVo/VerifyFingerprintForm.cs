@@ -293,7 +293,7 @@ namespace EvraVo
 
         #endregion
 
-        private void btCancel_Click_1(object sender, EventArgs e)
+        private void btCancel_Click(object sender, EventArgs e)
         {
             // Cancels a verification already in progress; MSO_VerifyFingerprint then returns
             // MSOERR_CMDE_ABORTED and the tick handler closes the form with MatchResult "ABORTED".
