@@ -158,11 +158,10 @@ namespace EvraVo
             }
 
             // Update message
-            OnUpdateMessageDelegate updatemessagedelegate = new OnUpdateMessageDelegate(UpdateMessage);
             // The scanner callback may arrive off the UI thread, so the label update is marshalled
             // through Invoke. An unlisted command, including RALSALIO_LATENT, leaves strMessage
             // empty and clears the label.
-            this.Invoke(updatemessagedelegate, new object[] { strMessage });
+            this.Invoke(new OnUpdateMessageDelegate(UpdateMessage), new object[] { strMessage });
         }
 
         #endregion
@@ -220,8 +219,7 @@ namespace EvraVo
                 personalInfo.MatchResult = "OK";
                 MessageBox.Show(this, "Fingerprint matched.", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                OnCloseFormDelegate closefrm = new OnCloseFormDelegate(CloseForm);
-                this.Invoke(closefrm);
+                this.Invoke(new OnCloseFormDelegate(CloseForm));
             }
             else
             {
@@ -233,8 +231,7 @@ namespace EvraVo
                 {
                     personalInfo.MatchResult = "ABORTED";
 
-                    OnCloseFormDelegate closefrm = new OnCloseFormDelegate(CloseForm);
-                    this.Invoke(closefrm);
+                    this.Invoke(new OnCloseFormDelegate(CloseForm));
                 }
                 else // Failed, ask for retry
                 {
@@ -275,8 +272,7 @@ namespace EvraVo
                     // the next tick, 1000 ms later, starts a new verification.
                     if (MessageBox.Show("Try to verify finger again?", "Result", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                     {
-                        OnCloseFormDelegate closefrm = new OnCloseFormDelegate(CloseForm);
-                        this.Invoke(closefrm);
+                        this.Invoke(new OnCloseFormDelegate(CloseForm));
 
                         return;
                     }
