@@ -49,7 +49,7 @@ namespace EvraVo
         public PersonalInfo(string name, string nric, string oldIC,
             string addr1, string addr2, string addr3, string city, string state, string postcode,
             string race, string religion, string gender, string citizenship, string dob, string birthPlace,
-            string cardVersion, string jpnSerialNo, string handCode, string MatchResult)
+            string cardVersion, string jpnSerialNo, string handCode, string matchResult)
         {
             _Name = name;
             _NRIC = nric;
@@ -69,7 +69,7 @@ namespace EvraVo
             _CardVersion = cardVersion;
             _JPNSerialNo = jpnSerialNo;
             _HandCode = handCode;
-            _MatchResult = MatchResult;
+            _MatchResult = matchResult;
         }
 
         /// <summary>
